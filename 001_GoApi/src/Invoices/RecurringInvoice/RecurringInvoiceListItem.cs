@@ -1,0 +1,16 @@
+using System;
+
+namespace GoApi.Invoices
+{
+  public class RecurringInvoiceListItem : OutgoingInvoiceListItem
+  {
+    public bool IsActive { get; set; }
+    public int? RepeatTimes { get; set; }
+    public DateTime? EndDate { get; set; }
+    public RecurringSendMethod SendMethod { get; set; }
+    public int SendFrequency { get; set; }
+    public RecurringSendFrequencyUnit SendFrequencyUnit { get; set; }
+    public DateTime? NextInvoiceDate { get; set; }
+    public int DaysInAdvance { get; set; }
+  }
+}
