@@ -15,6 +15,7 @@ using GoApi.Reporting.AccountTransactions;
 using GoApi.Reporting.Ledger;
 using GoApi.JournalEntry;
 using GoApi.Reporting.InvoiceJournal;
+using GoApi.Voucher;
 
 namespace BrileNo
 {
@@ -437,7 +438,7 @@ namespace BrileNo
                     JournalEntryVoucher SavedVoucher;
                     Voucher = new JournalEntryVoucher
                     {
-                        VoucherType = JournalEntryVoucherType.INCOMING_VOUCHER,
+                        VoucherType = JournalEntryVoucherType.SupplierInvoice,
                         Description = "Noe mer",
                         VoucherDate = fProgParms.FromDate,
                         CurrencyCode = "NOK",
@@ -460,7 +461,7 @@ namespace BrileNo
                         File = new JournalEntryFile
                         {
                             FileName = "Avtalevilkaar__Prosjekt.pdf",
-                            FileType = JournalEntryFileType.PDF,
+                            FileType = DocumentationFileType.Pdf,
                             Base64EncodedData = PDF64
                         }
                     };

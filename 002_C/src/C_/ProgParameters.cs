@@ -373,7 +373,7 @@ namespace BrileNo
             }
         }
 
-        public void Log(string aRecId, string aMessage, bool aLogToFile, bool aDisplayOnScreen)
+        public void Log(string aRecId, string aMessage, bool aLogToFile = true, bool aDisplayOnScreen = true)
         {
             if (aLogToFile)
             {

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace msVismaDocCenter
 {
-    class IniReader
+    public class IniReader
     {
         private string[] FLines = null;
 

@@ -2,7 +2,7 @@ using System.IO;
 
 namespace msVismaDocCenter
 {
-    class RequestParameters
+    public class RequestParameters
     {
         private int FMaxInactiveSecs = 180;
         private int FClient = 0;

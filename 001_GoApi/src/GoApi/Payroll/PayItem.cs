@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using GoApi.Account;
 using GoApi.Core;
 
 

@@ -1,4 +1,5 @@
 using System;
+using GoApi.SalesOrders;
 
 namespace GoApi.Invoices
 {
@@ -7,9 +8,9 @@ namespace GoApi.Invoices
     public bool IsActive { get; set; }
     public int? RepeatTimes { get; set; }
     public DateTime? EndDate { get; set; }
-    public RecurringSendMethod SendMethod { get; set; }
+    public SalesOrderSendMethod SendMethod { get; set; }
     public int SendFrequency { get; set; }
-    public RecurringSendFrequencyUnit SendFrequencyUnit { get; set; }
+    public SalesOrderSendFrequencyUnit SendFrequencyUnit { get; set; }
     public DateTime? NextInvoiceDate { get; set; }
     public int DaysInAdvance { get; set; }
   }

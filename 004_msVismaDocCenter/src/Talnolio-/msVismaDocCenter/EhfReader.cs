@@ -4,7 +4,7 @@ using System.Xml;
 
 namespace msVismaDocCenter
 {
-    class EhfReader
+    public class EhfReader
     {
         public bool IsEhf = false;
         public bool HasDoc = false;

@@ -1,0 +1,7 @@
+namespace GoApi.Core
+{
+    public class ApiResult
+    {
+        public bool Success { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace GoApi.Party
+{
+    public class Customer
+    {
+        public long Code { get; set; }
+        public string Name { get; set; }
+    }
+}

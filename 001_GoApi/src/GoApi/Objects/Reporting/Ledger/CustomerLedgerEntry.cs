@@ -1,0 +1,9 @@
+using GoApi.Party;
+
+namespace GoApi.Reporting.Ledger
+{
+    public class CustomerLedgerEntry : BaseLedgerEntry
+    {
+        public Customer Customer { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using GoApi.Core;
+
+namespace GoApi.SalesOrders
+{
+    public class SalesOrder : DataObject
+    {
+    }
+}
