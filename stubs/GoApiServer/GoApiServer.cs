@@ -87,11 +87,18 @@ namespace GoApiServer
                     status = 500;
                     answer = exception.Message;
                 }
-                var bytes = answer as byte[] ?? Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(answer));
-                context.Response.StatusCode = status;
-                context.Response.ContentType = context.Response.ContentType ?? "application/json";
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
+                try
+                {
+                    var bytes = answer as byte[] ?? Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(answer));
+                    context.Response.StatusCode = status;
+                    context.Response.ContentType = context.Response.ContentType ?? "application/json";
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                }
+                catch (Exception exception)
+                {
+                    Console.Error.WriteLine("GoApiServer: no answer sent: " + exception.Message);
+                }
             }
         }
 
@@ -314,6 +321,7 @@ namespace GoApiServer
             }
 
             var transactions = Section("accountTransactions");
+            var voucherNo = transactions.Select(t => (long)t["VoucherNo"]).DefaultIfEmpty(0).Max() + 1;
             foreach (var line in lines)
             {
                 transactions.Add(new JObject
@@ -321,7 +329,8 @@ namespace GoApiServer
                     ["Id"] = transactions.Select(t => (long)t["Id"]).DefaultIfEmpty(0).Max() + 1,
                     ["AccountCode"] = line["AccountNumber"],
                     ["Date"] = line["PostingDate"].Type == JTokenType.Null ? line["DocumentDate"] : line["PostingDate"],
-                    ["VoucherNo"] = line["DocumentNumber"],
+                    ["VoucherNo"] = voucherNo,
+                    ["DocumentNo"] = line["DocumentNumber"],
                     ["Text"] = line["Description"],
                     ["VatCode"] = line["VatCode"],
                     ["Amount"] = line["Amount"],
