@@ -205,8 +205,7 @@ namespace GoApiServer
                 return entity;
             }
 
-            var item = items.OfType<JObject>().Where(belongs).FirstOrDefault(i => SameId(i, rest[0]))
-                ?? throw new HttpError(404, "No item with id " + rest[0]);
+            var item = Find(items.OfType<JObject>().Where(belongs), rest[0]);
             if (method == "DELETE")
             {
                 item.Remove();
@@ -403,7 +402,7 @@ namespace GoApiServer
             return Section(name).OfType<JObject>();
         }
 
-        private static JObject Find(JArray items, string id)
+        private static JObject Find(IEnumerable<JToken> items, string id)
         {
             return items.OfType<JObject>().FirstOrDefault(i => SameId(i, id)) ?? throw new HttpError(404, "No item with id " + id);
         }
