@@ -195,7 +195,7 @@ namespace GoApiServer
                 var id = (string)entity["Id"];
                 if (string.IsNullOrEmpty(id))
                 {
-                    entity["Id"] = guidKey ? (JToken)Guid.NewGuid().ToString() : items.Select(i => (long)i["Id"]).DefaultIfEmpty(0).Max() + 1;
+                    entity["Id"] = guidKey ? (JToken)Guid.NewGuid().ToString() : NextNumber(items, "Id");
                 }
                 else
                 {
@@ -320,12 +320,12 @@ namespace GoApiServer
             }
 
             var transactions = Section("accountTransactions");
-            var voucherNo = transactions.Select(t => (long)t["VoucherNo"]).DefaultIfEmpty(0).Max() + 1;
+            var voucherNo = NextNumber(transactions, "VoucherNo");
             foreach (var line in lines)
             {
                 transactions.Add(new JObject
                 {
-                    ["Id"] = transactions.Select(t => (long)t["Id"]).DefaultIfEmpty(0).Max() + 1,
+                    ["Id"] = NextNumber(transactions, "Id"),
                     ["AccountCode"] = line["AccountNumber"],
                     ["Date"] = line["PostingDate"].Type == JTokenType.Null ? line["DocumentDate"] : line["PostingDate"],
                     ["VoucherNo"] = voucherNo,
@@ -405,6 +405,11 @@ namespace GoApiServer
         private static JObject Find(IEnumerable<JToken> items, string id)
         {
             return items.OfType<JObject>().FirstOrDefault(i => SameId(i, id)) ?? throw new HttpError(404, "No item with id " + id);
+        }
+
+        private static long NextNumber(JArray items, string field)
+        {
+            return items.Select(i => (long)i[field]).DefaultIfEmpty(0).Max() + 1;
         }
 
         private static bool SameId(JObject item, string id)
