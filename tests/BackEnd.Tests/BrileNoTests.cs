@@ -170,6 +170,18 @@ namespace BackEnd.Tests
             var lines = Data(Run("/DT:KRESKONTRO /FD:01.01.2024 /TD:31.12.2025"));
 
             Assert.StartsWith("DATA|KRESK|0|10001|Kafé AS||1||10.01.2025|10.01.2025|24.01.2025|", lines.Single());
+
+            var data = JObject.Parse(StandIn.Data);
+            foreach (var name in new[] { "DueDate", "CreatedDate", "LastChanged", "CurrencyAmount" })
+            {
+                data["customerLedger"][0][name].Parent.Remove();
+            }
+
+            var withoutDates = Run("/DT:KRESKONTRO /FD:01.01.2024 /TD:31.12.2025", data.ToString());
+
+            Assert.StartsWith("DATA|KRESK|0|10001|Kafé AS||1|||||", Data(withoutDates).Single());
+            Assert.EndsWith("|50.00|50.00||", Data(withoutDates).Single());
+            Assert.Equal("CODE|0", Code(withoutDates));
         }
 
         [Fact]
@@ -183,20 +195,14 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void GettillegspostSavesTheVoucherFromItsFileWhenThereAndListsTheVouchers()
+        public void GettillegspostListsTheVouchersAndSavesNone()
         {
-            using (var server = new StandIn())
-            {
-                var run = "/CI:" + StandIn.ClientKey + " /DT:GETTILLEGSPOST /FD:15.03.2025";
-                var withoutFile = StandIn.RunBrileNo(home, server.BaseAddress, run);
-                File.WriteAllText(Path.Combine(home, @"c:\Users\Examplesoft\Desktop\Dotnetproj\go-api-master\Examples\JournalEntryDemo\Avtalevilkaar__Prosjekt.pdf"), "%PDF-1.4");
-                var withFile = StandIn.RunBrileNo(home, server.BaseAddress, run);
+            File.WriteAllText(Path.Combine(home, @"c:\Users\Examplesoft\Desktop\Dotnetproj\go-api-master\Examples\JournalEntryDemo\Avtalevilkaar__Prosjekt.pdf"), "%PDF-1.4");
 
-                Assert.Equal("CODE|5", Code(withoutFile));
-                Assert.Equal(new[] { "DATA|TLGPOST|0|5|ManualJournal|28.02.2025|70.00" }, Data(withoutFile));
-                Assert.Equal("CODE|0", Code(withFile));
-                Assert.Equal(new[] { "DATA|TLGPOST|0|5|ManualJournal|28.02.2025|70.00", "DATA|TLGPOST|1||SupplierInvoice|15.03.2025|150.00" }, Data(withFile));
-            }
+            var lines = Run("/DT:GETTILLEGSPOST /FD:15.03.2025");
+
+            Assert.Equal(new[] { "DATA|TLGPOST|0|5|ManualJournal|28.02.2025|70.00" }, Data(lines));
+            Assert.Equal("CODE|0", Code(lines));
         }
     }
 }

@@ -49,6 +49,11 @@ namespace BrileNo
             return Retval;
         }
 
+        private string FormatDate(DateTime? aDate)
+        {
+            return aDate.HasValue ? FormatDate(aDate.Value) : "";
+        }
+
         private string FormatDateTime(DateTime aDateTime)
         {
             String Retval = aDateTime.ToString(fCulture);
@@ -61,6 +66,11 @@ namespace BrileNo
 
             Retval = aDecimal.ToString("0.00", fCulture);
             return Retval;
+        }
+
+        private string FormatDecimal(decimal? aDecimal)
+        {
+            return aDecimal.HasValue ? FormatDecimal(aDecimal.Value) : "";
         }
 
         public void MakeHeader()
@@ -309,9 +319,9 @@ namespace BrileNo
             var s = aEntry.CID + "|" +
                 aEntry.Id + "|" +
                 aEntry.MatchId + "|" +
-                FormatDate(aEntry.CreatedDate.Value.DateTime) + "|" +
-                FormatDate(aEntry.LastChanged.Value.DateTime) + "|" +
-                FormatDate(aEntry.DueDate.Value) + "|" +
+                FormatDate(aEntry.CreatedDate?.DateTime) + "|" +
+                FormatDate(aEntry.LastChanged?.DateTime) + "|" +
+                FormatDate(aEntry.DueDate) + "|" +
                 FormatDate(aEntry.PostingDate) + "|" +
                 FormatDate(aEntry.VoucherDate) + "|" +
                 aEntry.VoucherId + "|" +
@@ -320,7 +330,7 @@ namespace BrileNo
                 aEntry.DocumentNo + "|" +
                 FormatDecimal(aEntry.Balance) + "|" +
                 FormatDecimal(aEntry.Amount) + "|" +
-                FormatDecimal(aEntry.CurrencyAmount.Value) + "|" +
+                FormatDecimal(aEntry.CurrencyAmount) + "|" +
                 aEntry.CurrencyCode;
             return s;
         }
@@ -596,7 +606,6 @@ namespace BrileNo
         public void DoGetJournalEntryVouchers()
         {
             MakeHeader();
-            MakeJournalEntryVouchers();
             GetJournalEntryVouchers();
         }
 
