@@ -23,7 +23,7 @@ namespace DocCenterExample
                 Console.WriteLine("No embedded document in " + args[1]);
                 return;
             }
-            var target = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(args[1])), ehf.DocFilename ?? "document");
+            var target = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(args[1])), Path.GetFileName(ehf.DocFilename ?? "document"));
             ehf.SaveDocToFile(target);
             Console.WriteLine($"Saved the embedded {ehf.DocFormat} document to {target}");
         }

@@ -50,6 +50,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ExampleSavesTheEmbeddedDocumentBesideTheInvoiceUnderItsFileName()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "backend-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var ehf = Path.Combine(folder, "invoice.xml");
+            File.WriteAllText(ehf, "<Invoice xmlns:cbc=\"urn:cbc\"><cbc:EmbeddedDocumentBinaryObject mimeCode=\"application/pdf\" filename=\"Vedlegg/A.pdf\">"
+                + Convert.ToBase64String(Encoding.ASCII.GetBytes("%PDF-1.4")) + "</cbc:EmbeddedDocumentBinaryObject></Invoice>");
+
+            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DocCenterExample.exe"), new[] { TempFile("FUNCTION=SHOWDOC\n"), ehf });
+
+            Assert.Equal("%PDF-1.4", File.ReadAllText(Path.Combine(folder, "A.pdf")));
+        }
+
+        [Fact]
         public void XmlWithoutEmbeddedDocumentHasNoDocumentAndSavesNothing()
         {
             var reader = new EhfReader(Encoding.UTF8.GetBytes("<Invoice xmlns:cbc=\"urn:cbc\"><cbc:ID>1</cbc:ID></Invoice>"));
