@@ -52,8 +52,7 @@ namespace BackEnd.Tests
         [Fact]
         public void ExampleSavesTheEmbeddedDocumentBesideTheInvoiceUnderItsFileName()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "backend-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
+            var folder = StandIn.NewFolder();
             var ehf = Path.Combine(folder, "invoice.xml");
             File.WriteAllText(ehf, "<Invoice xmlns:cbc=\"urn:cbc\"><cbc:EmbeddedDocumentBinaryObject mimeCode=\"application/pdf\" filename=\"Vedlegg/A.pdf\">"
                 + Convert.ToBase64String(Encoding.ASCII.GetBytes("%PDF-1.4")) + "</cbc:EmbeddedDocumentBinaryObject></Invoice>");
