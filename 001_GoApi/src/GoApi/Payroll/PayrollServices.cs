@@ -11,7 +11,7 @@ namespace GoApi.Payroll
 
         [Obsolete("Please use a constructor specifying the endpoint mode")]
         public PayrollServices(IAuthorization authorization)
-            : this(authorization, (Global.Settings.Host)Settings.Mode)
+            : this(authorization, Settings.Mode)
         {
         }
 

@@ -8,7 +8,7 @@ namespace GoApi.Payroll
     {
         [Obsolete("Please use a constructor specifying the endpoint mode")]
         public SalaryLineService(IAuthorization authorization)
-            : this(authorization, (Global.Settings.Host)Settings.Mode)
+            : this(authorization, Settings.Mode)
         {
         }
 

@@ -8,7 +8,7 @@ namespace GoApi.Products
     {
         [Obsolete("Please use a constructor specifying the endpoint mode")]
         public ProductGroupService(IAuthorization authorization)
-            : this(authorization, (Global.Settings.Host)Settings.Mode)
+            : this(authorization, Settings.Mode)
         {
         }
 

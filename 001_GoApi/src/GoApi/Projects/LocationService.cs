@@ -8,7 +8,7 @@ namespace GoApi.Projects
     {
         [Obsolete("Please use a constructor specifying the endpoint mode")]
         public LocationService(IAuthorization authorization)
-            : this(authorization, (Global.Settings.Host)Settings.Mode)
+            : this(authorization, Settings.Mode)
         {
         }
 

@@ -32,8 +32,7 @@ namespace GoApi.Projects
 
         private static string GetUrlFor(T parent, long? itemId = null)
         {
-            var parentObj = (Project)parent;
-            var place = parentObj == null ? "ProjectActivity" : $"{parentObj.Id}/Activity";
+            var place = parent == null ? "ProjectActivity" : $"{parent.Id}/Activity";
             
             if (itemId.HasValue)
             {

@@ -10,7 +10,7 @@ namespace GoApi.Projects
         private readonly Lazy<ProjectActivityService<Project>> projectActivityService;
         [Obsolete("Please use a constructor specifying the endpoint mode")]
         public ProjectService(IAuthorization authorization)
-            : this(authorization, (Global.Settings.Host)Settings.Mode)
+            : this(authorization, Settings.Mode)
         {
         }
 

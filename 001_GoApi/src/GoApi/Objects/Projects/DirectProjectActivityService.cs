@@ -8,7 +8,7 @@ namespace GoApi.Projects
     {
         [Obsolete("Please use a constructor specifying the endpoint mode")]
         internal DirectProjectActivityService(IAuthorization authorization)
-            : this(authorization, (Global.Settings.Host)Settings.Mode)
+            : this(authorization, Settings.Mode)
         {
         }
         internal DirectProjectActivityService(IAuthorization authorization, Global.Settings.Host host)

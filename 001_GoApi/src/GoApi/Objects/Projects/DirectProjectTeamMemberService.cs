@@ -8,7 +8,7 @@ namespace GoApi.Projects
     {
         [Obsolete("Please use a constructor specifying the endpoint")]
         internal DirectProjectTeamMemberService(IAuthorization authorization)
-            : this(authorization, (Global.Settings.Host)Settings.Mode)
+            : this(authorization, Settings.Mode)
         {
         }
         internal DirectProjectTeamMemberService(IAuthorization authorization, Global.Settings.Host host)

@@ -9,7 +9,7 @@ namespace GoApi.Reporting.AccountTransactions
     {
         [Obsolete("Please use a constructor specifying the endpoint mode")]
         public AccountTransactionsService(IAuthorization authorization)
-            : this(authorization, (Global.Settings.Host)Settings.Mode)
+            : this(authorization, Settings.Mode)
         {
         }
 

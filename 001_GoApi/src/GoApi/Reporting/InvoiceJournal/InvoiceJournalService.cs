@@ -11,7 +11,7 @@ namespace GoApi.Reporting.InvoiceJournal
     {
         [Obsolete("Please use a constructor specifying the endpoint mode")]
         public InvoiceJournalService(IAuthorization authorization)
-            : this(authorization, (Global.Settings.Host)Settings.Mode)
+            : this(authorization, Settings.Mode)
         {
         }
 

@@ -10,7 +10,7 @@ namespace GoApi.Reporting.Ledger
     {
         [Obsolete("Please use a constructor specifying the endpoint mode")]
         public SupplierLedgerService(IAuthorization authorization)
-            : this(authorization, (Global.Settings.Host)Settings.Mode)
+            : this(authorization, Settings.Mode)
         {
         }
 
