@@ -15,4 +15,4 @@ for _ in $(seq 100); do
   sleep 0.1
 done
 export GOAPI_LIVE_ENDPOINT="http://127.0.0.1:$port/" GOAPI_DEMO_ENDPOINT="http://127.0.0.1:$port/"
-mono "$root/002_C/src/bin/Debug/net48/BrileNo.exe" "$@"
+mono "$root/src/BrileNo/bin/Debug/net48/BrileNo.exe" "$@"
