@@ -43,10 +43,7 @@ namespace BrileNo
 
         private string FormatDate(DateTime aDate)
         {
-            string Retval = "";
-
-            Retval = aDate.Day.ToString("00") + "."+aDate.Month.ToString("00")+"."+aDate.Year.ToString("0000");
-            return Retval;
+            return aDate.Day.ToString("00") + "."+aDate.Month.ToString("00")+"."+aDate.Year.ToString("0000");
         }
 
         private string FormatDate(DateTime? aDate)
@@ -56,16 +53,12 @@ namespace BrileNo
 
         private string FormatDateTime(DateTime aDateTime)
         {
-            String Retval = aDateTime.ToString(fCulture);
-            return Retval;
+            return aDateTime.ToString(fCulture);
         }
 
         private string FormatDecimal(decimal aDecimal)
         {
-            string Retval = "";
-
-            Retval = aDecimal.ToString("0.00", fCulture);
-            return Retval;
+            return aDecimal.ToString("0.00", fCulture);
         }
 
         private string FormatDecimal(decimal? aDecimal)
@@ -271,10 +264,8 @@ namespace BrileNo
             fProgParms.Log("LOG", "Henter fakturaer", true, true);
             try
             {
-                DateTime D1 = fProgParms.FromDate;
-                DateTime D2 = fProgParms.ToDate;
                 var AllLines =
-                    fGoApi.Reporting.InvoiceJournal.Get(D1, D2);
+                    fGoApi.Reporting.InvoiceJournal.Get(fProgParms.FromDate, fProgParms.ToDate);
 
                 int index = 0;
                 foreach (InvoiceJournalLine Line in AllLines)
@@ -340,8 +331,6 @@ namespace BrileNo
             fProgParms.Log("LOG", "Henter kundereskontro", true, true);
             try
             {
-                DateTime D1 = fProgParms.FromDate;
-                DateTime D2 = fProgParms.ToDate;
                 var AllLines =
                     fGoApi.Reporting.CustomerLedger.GetOpenItems(null);
                 
@@ -368,8 +357,6 @@ namespace BrileNo
             fProgParms.Log("LOG", "Henter leverandørreskontro", true, true);
             try
             {
-                DateTime D1 = fProgParms.FromDate;
-                DateTime D2 = fProgParms.ToDate;
                 var AllLines =
                     fGoApi.Reporting.SupplierLedger.GetOpenItems(null);
                 
@@ -444,9 +431,7 @@ namespace BrileNo
                 {
                     var PDF = File.ReadAllBytes(@"c:\Users\Examplesoft\Desktop\Dotnetproj\go-api-master\Examples\JournalEntryDemo\Avtalevilkaar__Prosjekt.pdf");
                     var PDF64 = Convert.ToBase64String(PDF);
-                    JournalEntryVoucher Voucher;
-                    JournalEntryVoucher SavedVoucher;
-                    Voucher = new JournalEntryVoucher
+                    var Voucher = new JournalEntryVoucher
                     {
                         VoucherType = JournalEntryVoucherType.SupplierInvoice,
                         Description = "Noe mer",
@@ -475,7 +460,7 @@ namespace BrileNo
                             Base64EncodedData = PDF64
                         }
                     };
-                    SavedVoucher = fGoApi.JournalEntryVoucher.Save(Voucher);
+                    fGoApi.JournalEntryVoucher.Save(Voucher);
                 }
                 catch (Exception exc)
                 {
@@ -491,7 +476,6 @@ namespace BrileNo
             {
                 try
                 {
-                    string VoucherFileName = Path.ChangeExtension(fProgParms.ResultFile, ".pdf");
                     for (int i = 0; i < fProgParms.Antall; i++)
                     {
                         Stream imageStream = fGoApi.Blob.GetVoucherImage(fProgParms.Bilagsnr, i+1);

@@ -115,11 +115,11 @@ namespace BrileNo
                 }
                 else if (aCmd == "/PA")
                 {
-                    fPause = ((aVal == "YES") || (aVal == "JA")) ? true : false;
+                    fPause = ((aVal == "YES") || (aVal == "JA"));
                 }
                 else if (aCmd == "/DM")
                 {
-                    fDemo = ((aVal == "YES") || (aVal == "JA")) ? true : false;
+                    fDemo = ((aVal == "YES") || (aVal == "JA"));
                 }
                 else if (aCmd == "/BN")
                 {
@@ -157,20 +157,17 @@ namespace BrileNo
         private DateTime NorskToDate(string aVal)
         {
             DateTimeFormatInfo aFormat = CultureInfo.GetCultureInfo("nb-NO").DateTimeFormat;
-            DateTime Retval = Convert.ToDateTime(aVal, aFormat).Date;
-            return Retval;
+            return Convert.ToDateTime(aVal, aFormat).Date;
         }
 
         private DateTime FixFromDate(string aVal)
         {
-            DateTime Retval = NorskToDate(aVal);
-            return Retval;
+            return NorskToDate(aVal);
         }
 
         private DateTime FixToDate(string aVal)
         {
-            DateTime Retval = NorskToDate(aVal).Date.AddHours(23).AddMinutes(59).AddSeconds(59); ;
-            return Retval;
+            return NorskToDate(aVal).Date.AddHours(23).AddMinutes(59).AddSeconds(59);
         }
         #endregion
 

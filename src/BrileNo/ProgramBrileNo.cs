@@ -7,57 +7,47 @@ namespace BrileNo
     {
         static void DoSaldo(ProgParameters aProgParms)
         {
-            BelteVia BelteVia = new BelteVia(aProgParms);
-            BelteVia.DoSaldo();
+            new BelteVia(aProgParms).DoSaldo();
         }
         static void DoTrans(ProgParameters aProgParms)
         {
-            BelteVia BelteVia = new BelteVia(aProgParms);
-            BelteVia.DoTrans();
+            new BelteVia(aProgParms).DoTrans();
         }
         static void DoBilag(ProgParameters aProgParms)
         {
-            BelteVia BelteVia = new BelteVia(aProgParms);
-            BelteVia.DoBilag();
+            new BelteVia(aProgParms).DoBilag();
         }
         static void DoEHFBilag(ProgParameters aProgParms)
         {
-            BelteVia BelteVia = new BelteVia(aProgParms);
-            BelteVia.DoEHFBilag();
+            new BelteVia(aProgParms).DoEHFBilag();
         }
         static void DoInvoice(ProgParameters aProgParms)
         {
-            BelteVia BelteVia = new BelteVia(aProgParms);
-            BelteVia.DoInvoice();
+            new BelteVia(aProgParms).DoInvoice();
         }
         static void DoInvoiceDoc(ProgParameters aProgParms)
         {
-            BelteVia BelteVia = new BelteVia(aProgParms);
-            BelteVia.DoInvoiceDoc();
+            new BelteVia(aProgParms).DoInvoiceDoc();
         }
 
         static void DoKReskontro(ProgParameters aProgParms)
         {
-            BelteVia BelteVia = new BelteVia(aProgParms);
-            BelteVia.DoKReskontro();
+            new BelteVia(aProgParms).DoKReskontro();
         }
 
         static void DoLReskontro(ProgParameters aProgParms)
         {
-            BelteVia BelteVia = new BelteVia(aProgParms);
-            BelteVia.DoLReskontro();
+            new BelteVia(aProgParms).DoLReskontro();
         }
 
         static void DoGetJournalEntryVouchers(ProgParameters aProgParms)
         {
-            BelteVia BelteVia = new BelteVia(aProgParms);
-            BelteVia.DoGetJournalEntryVouchers();
+            new BelteVia(aProgParms).DoGetJournalEntryVouchers();
         }
 
         static void DoConnectTest(ProgParameters aProgParms)
         {
-            BelteVia BelteVia = new BelteVia(aProgParms);
-            BelteVia.DoConnectTest();
+            new BelteVia(aProgParms).DoConnectTest();
         }
 
         static Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
