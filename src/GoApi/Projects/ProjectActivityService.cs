@@ -73,7 +73,7 @@ namespace GoApi.Projects
         
         public virtual bool Delete(T parent, ProjectActivity entity)
         {
-            var obj = (DataObject)entity;
+            DataObject obj = entity;
             if (obj == null)
                 throw new Exception("Entity must be of type DataObject");
 

@@ -71,7 +71,7 @@ namespace GoApi.Projects
 
         public virtual bool Delete(T parent, ProjectTeamMember entity)
         {
-            var obj = (DataObject)entity;
+            DataObject obj = entity;
             if (obj == null)
                 throw new Exception("Entity must be of type DataObject");
 
