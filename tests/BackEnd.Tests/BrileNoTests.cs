@@ -178,9 +178,10 @@ namespace BackEnd.Tests
             }
 
             var withoutDates = Run("/DT:KRESKONTRO /FD:01.01.2024 /TD:31.12.2025", data.ToString());
+            var line = Data(withoutDates).Single();
 
-            Assert.StartsWith("DATA|KRESK|0|10001|Kafé AS||1|||||", Data(withoutDates).Single());
-            Assert.EndsWith("|50.00|50.00||", Data(withoutDates).Single());
+            Assert.StartsWith("DATA|KRESK|0|10001|Kafé AS||1|||||", line);
+            Assert.EndsWith("|50.00|50.00||", line);
             Assert.Equal("CODE|0", Code(withoutDates));
         }
 
