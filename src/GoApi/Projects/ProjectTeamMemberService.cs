@@ -71,12 +71,11 @@ namespace GoApi.Projects
 
         public virtual bool Delete(T parent, ProjectTeamMember entity)
         {
-            DataObject obj = entity;
-            if (obj == null)
+            if (entity == null)
                 throw new Exception("Entity must be of type DataObject");
 
 
-            PropertyInfo identityProp = obj.GetKeyProperty();
+            PropertyInfo identityProp = entity.GetKeyProperty();
             if (identityProp == null)
                 throw new Exception("Entity must have a property with Key attribute");
 
